@@ -34,8 +34,9 @@ namespace UnityEngine
 					continue;
 				Component clone = (Component)c.MemberwiseClone();
 				clone.gameObject = copy;
+				clone.awoken = false;
 				if (clone is MonoBehaviour)
-					((MonoBehaviour)clone).awoken = ((MonoBehaviour)clone).started = false;
+					((MonoBehaviour)clone).started = false;
 				copy.components.Add(clone);
 			}
 			Engine.Wake();
@@ -101,6 +102,7 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
+		internal bool awoken;
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
@@ -162,7 +164,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
+		internal bool started;
 
 		/// <summary>Runs the named IEnumerator method up to its first yield, then on with the frames.</summary>
 		public void StartCoroutine(string methodName)

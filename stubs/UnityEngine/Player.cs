@@ -294,26 +294,26 @@ namespace UnityEngine
 						yield return (MonoBehaviour)c;
 		}
 
-		/// <summary>Awake, then OnEnable, for each behaviour on an active object that has not had them.</summary>
+		/// <summary>Awake, then OnEnable, for each behaviour on an active object that has not had them;
+		/// an audio source set to play on awake starts then.</summary>
 		internal static void Wake()
 		{
 			foreach (GameObject go in objects.ToArray())
 				foreach (Component c in go.components.ToArray())
 				{
-					MonoBehaviour b = c as MonoBehaviour;
-					if (b == null || b.awoken || !go.activeInHierarchy)
+					if (c.awoken || !go.activeInHierarchy)
 						continue;
-					b.awoken = true;
+					c.awoken = true;
+					AudioSource source = c as AudioSource;
+					if (source != null && source.playOnAwake)
+						source.Play();
+					MonoBehaviour b = c as MonoBehaviour;
+					if (b == null)
+						continue;
 					Call(b, "Awake");
 					if (b.enabled)
 						Call(b, "OnEnable");
 				}
-			foreach (GameObject go in objects.ToArray())
-			{
-				AudioSource source = go.GetComponent<AudioSource>();
-				if (source != null && source.playOnAwake && !source.isPlaying && go.activeInHierarchy)
-					source.Play();
-			}
 		}
 
 		static void Starts()
