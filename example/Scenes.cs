@@ -90,8 +90,8 @@ public static class Scenes
 		return go;
 	}
 
-	/// <summary>The hero runs right along the ground from x 0: coins at 4 to 6, an obstacle at 12,
-	/// a standing ghost at 20. The chasing ghost starts behind, the boost meter sits in the view's corner.</summary>
+	/// <summary>The hero runs right along the ground from x 0: coins at 4 to 6, an obstacle at 30,
+	/// a standing ghost at 38. The chasing ghost starts behind, the boost meter sits in the view's corner.</summary>
 	static void InGame()
 	{
 		Camera cam = MainCamera(new Vector3(2.7f, 0f, -10f));
@@ -135,8 +135,8 @@ public static class Scenes
 		Prop("Ground", "ground", new Vector3(90f, -2.8f, 0f), new Vector3(220f, 1f, 10f), false);
 		for (int i = 0; i < 3; i++)
 			Prop("Coin", "Coin", new Vector3(4f + i, -1.83f, 0f), new Vector3(0.5f, 0.5f, 1f), true);
-		Prop("Obstacle", "Obstacle", new Vector3(12f, -1.7f, 0f), new Vector3(1f, 1.2f, 1f), false);
-		Prop("Ghost", "Bhoot", new Vector3(20f, -1.6f, 0f), new Vector3(1f, 1.4f, 1f), false);
+		Prop("Obstacle", "Obstacle", new Vector3(30f, -1.7f, 0f), new Vector3(1f, 1.2f, 1f), false);
+		Prop("Ghost", "Bhoot", new Vector3(38f, -1.6f, 0f), new Vector3(1f, 1.4f, 1f), false);
 
 		GameObject chaser = Make("Chasing ghost", "Untagged", new Vector3(-4f, 0f, 0f));
 		Add<SpriteRenderer>(chaser);
@@ -158,8 +158,8 @@ public static class Scenes
 		boost.PlayerTransform = hero.transform;
 		boost.camTransform = cam.transform;
 		boost.drainValue = 0f;
-		boost.DrainRate = 300f;
-		boost.FillRate = 200f;
+		boost.DrainRate = 600f;
+		boost.FillRate = 300f;
 
 		GameObject background = Make("Background", "Untagged", new Vector3(0f, 0f, 20f), cam.transform);
 		Add<Renderer>(background);

@@ -47,7 +47,7 @@ public class MenuTests
 	{
 		using (Game game = new Game())
 		{
-			string run = game.AtMenu().Run("press Sound", "press TapToPlay", "wait 4.5", "show");
+			string run = game.AtMenu().Run("press Sound", "press TapToPlay", "wait 9", "show");
 			Assert.Contains("label \"3\" [101,81", run);
 			Assert.Contains("vibrate", run);
 			Assert.DoesNotContain("sound ", run);

@@ -162,6 +162,7 @@ namespace UnityEngine
 		internal static double time, fixedTime;
 		static bool wasHeld;
 
+		public static IList<GameObject> Objects { get { return objects.AsReadOnly(); } }
 		public static int SceneIndex(string name) { return scenes.FindIndex(s => s.Key == name); }
 
 		/// <summary>The screen as text: the scene, each active object that renders, the music, and the last GUI pass.</summary>
