@@ -98,6 +98,8 @@ public static class Scenes
 		Add<CameraFollow>(cam.gameObject);
 		Add<Help>(cam.gameObject);
 		Add<MenuUI>(cam.gameObject).enabled = false;
+		Add<Pause>(cam.gameObject);
+		Add<GiftForm>(cam.gameObject);
 		GameObject destroyer = Make("Destroyer", "Untagged", new Vector3(-9f, 0f, 10f), cam.transform);
 		Add<BoxCollider>(destroyer).size = new Vector3(1f, 20f, 20f);
 		destroyer.GetComponent<BoxCollider>().isTrigger = true;

@@ -246,10 +246,9 @@ public class Leaderboard : MonoBehaviour {
 	}
 	void Update()
 	{
-		// A new coroutine starts on every frame while MenuUI.SendData stays true, and this class
-		// never clears it. Each running copy sends its own two requests and writes the same
-		// fields, so the last reply to arrive wins.
+		// One fetch for each press of the Leaderboards button.
 		if (MenuUI.SendData) {
+			MenuUI.SendData = false;
 			StartCoroutine ("LoadScores");
 		}
 	}

@@ -352,6 +352,7 @@ public class MenuUI : MonoBehaviour
 			}
 			if(GUI.Button(LeaderboardsRect_1_3,string.Empty,"Leaderboards"))
 			{
+				SendData = true;
 				Chartboost.CBBinding.showInterstitial(null);
 				ShowLeaderboards = true;
 			}
@@ -429,6 +430,7 @@ public class MenuUI : MonoBehaviour
 			}
 			if(GUI.Button(LeaderboardsRect_1_6,string.Empty,"Leaderboards"))
 			{
+				SendData = true;
 				Chartboost.CBBinding.showInterstitial(null);
 				ShowLeaderboards = true;		
 			}
@@ -514,6 +516,7 @@ public class MenuUI : MonoBehaviour
 			}
 			if(GUI.Button(LeaderboardsRect_1_5,string.Empty,"Leaderboards"))
 			{
+				SendData = true;
 				Chartboost.CBBinding.showInterstitial(null);
 				ShowLeaderboards = true;				
 			}

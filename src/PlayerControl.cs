@@ -473,7 +473,7 @@ public class PlayerControl : MonoBehaviour
 					// After 1 second with no lives left, the no-money panel gives way to the
 					// game-over screen.
 					chummaWait -= Time.deltaTime;
-					if (chummaWait <= 0f)
+					if (chummaWait <= 0f && !ShowForm)
 					{
 						ShowGameOver = true;
 						ShowNoMoney = false;
@@ -831,7 +831,8 @@ public class PlayerControl : MonoBehaviour
 			GUI.DrawTexture(new Rect(950, 335, progress, 68), SaveMeBarFG); 
 		
 			progress -= Time.deltaTime * progressSpeed;
-			if (progress <= 0f)
+			// The gift form hides the game-over screen until it is sent.
+			if (progress <= 0f && !ShowForm)
 			{
 				ShowGameOver = true;
 			}
