@@ -29,7 +29,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>One thing a GUI pass drew: kind is label, texture, button, toggle, field, scroll or scrollbar.</summary>
-	public class GUIItem
+	class GUIItem
 	{
 		public string kind, text;
 		public Rect rect;
@@ -55,7 +55,7 @@ namespace UnityEngine
 		static List<GUIItem> pass = new List<GUIItem>();
 
 		/// <summary>What the last pass drew, in drawing order.</summary>
-		public static List<GUIItem> Drawn { get; private set; }
+		internal static List<GUIItem> Drawn { get; private set; }
 
 		internal static void Reset()
 		{

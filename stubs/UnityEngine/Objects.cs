@@ -171,10 +171,6 @@ namespace UnityEngine
 		{
 			Engine.StartCoroutine(this, (System.Collections.IEnumerator)Engine.Call(this, methodName));
 		}
-		public void StartCoroutine(System.Collections.IEnumerator routine)
-		{
-			Engine.StartCoroutine(this, routine);
-		}
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]

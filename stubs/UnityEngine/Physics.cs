@@ -13,7 +13,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public float drag;
 		public float mass = 1f;
-		public bool useGravity = true;
 		Vector3 force;
 
 		public void AddForce(Vector3 f, ForceMode mode)
@@ -27,8 +26,7 @@ namespace UnityEngine
 		{
 			velocity = velocity + force * (dt / mass);
 			force = Vector3.zero;
-			if (useGravity)
-				velocity.y += Physics.gravity * dt;
+			velocity.y += Physics.gravity * dt;
 			velocity = velocity * Math.Max(0f, 1f - drag * dt);
 			transform.position = transform.position + velocity * dt;
 		}
@@ -146,12 +144,14 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			List<BoxCollider> boxes = Boxes();
+			HashSet<Rigidbody> moved = new HashSet<Rigidbody>();
 			foreach (BoxCollider box in boxes)
 			{
 				Rigidbody body = box.GetComponent<Rigidbody>();
 				if (body == null || box.isTrigger)
 					continue;
-				body.Integrate(dt);
+				if (moved.Add(body))
+					body.Integrate(dt);
 				foreach (BoxCollider other in boxes)
 				{
 					if (other.gameObject == box.gameObject || other.isTrigger || !Touching(box, other, 0f))

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	public struct Touch
 	{
@@ -149,8 +149,8 @@ namespace UnityEngine
 
 	public static class Engine
 	{
-		public const float FrameTime = 1f / 60f;
-		public const float FixedStep = 0.02f;
+		const float FrameTime = 1f / 60f;
+		const float FixedStep = 0.02f;
 		public static Action<string> Report = Console.WriteLine;
 		internal static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		internal static readonly List<GameObject> objects = new List<GameObject>();
