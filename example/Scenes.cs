@@ -26,16 +26,15 @@ public static class Scenes
 		return go;
 	}
 
+	static readonly Type[] Assets = { typeof(Texture), typeof(GUISkin), typeof(Font), typeof(AudioClip), typeof(Sprite), typeof(RuntimeAnimatorController) };
+
 	static T Add<T>(GameObject go) where T : Component, new()
 	{
 		T c = go.AddComponent<T>();
 		if (c is MonoBehaviour)
 			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
-				bool asset = typeof(Texture).IsAssignableFrom(f.FieldType) || typeof(GUISkin).IsAssignableFrom(f.FieldType)
-					|| typeof(Font).IsAssignableFrom(f.FieldType) || typeof(AudioClip).IsAssignableFrom(f.FieldType)
-					|| typeof(Sprite).IsAssignableFrom(f.FieldType) || typeof(RuntimeAnimatorController).IsAssignableFrom(f.FieldType);
-				if (asset && f.GetValue(c) == null)
+				if (Array.Exists(Assets, t => t.IsAssignableFrom(f.FieldType)) && f.GetValue(c) == null)
 				{
 					UnityEngine.Object placeholder = (UnityEngine.Object)Activator.CreateInstance(f.FieldType);
 					placeholder.name = f.Name;

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using Microsoft.AspNetCore.Builder;
-using UnityEngine;
 using Xunit;
 
 /// <summary>The high-score server's stand-in on a free local port, which the game reaches through the proxy setting.</summary>
@@ -139,13 +138,13 @@ public class OnlineTests
 			string screen = game.InRun().Run("wait 2", "press Pause", "wait 0.1", "show");
 			Assert.Contains("time scale 0, audio paused", screen);
 			Assert.Contains("button Resume [501,601 147x150]", screen);
-			float x = GameObject.FindGameObjectWithTag("Player").transform.position.x;
+			float x = RunTests.Hero.x;
 			game.Run("wait 1");
-			Assert.Equal(x, GameObject.FindGameObjectWithTag("Player").transform.position.x);
+			Assert.Equal(x, RunTests.Hero.x);
 			screen = game.Run("press Resume", "wait 0.5", "show");
 			Assert.Contains("time scale 1\n", screen);
 			Assert.DoesNotContain("button Resume", screen);
-			Assert.True(GameObject.FindGameObjectWithTag("Player").transform.position.x > x);
+			Assert.True(RunTests.Hero.x > x);
 			Assert.Contains("scene InGame\n", game.Run("press Pause", "wait 0.1", "press Restart", "wait 0.1"));
 			Assert.Equal("0", game.Pref("GetScore"));
 			Assert.Contains("scene Menu\n", game.Run("press Pause", "wait 0.1", "press Menu", "wait 0.1"));

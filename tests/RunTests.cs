@@ -5,7 +5,7 @@ using Xunit;
 
 public class RunTests
 {
-	static Vector3 Hero { get { return GameObject.FindGameObjectWithTag("Player").transform.position; } }
+	internal static Vector3 Hero { get { return GameObject.FindGameObjectWithTag("Player").transform.position; } }
 
 	static PlayerControl Player { get { return GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerControl>(); } }
 

@@ -46,7 +46,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
-		public static void LoadLevel(string name) { Engine.pendingLevel = Engine.scenes.FindIndex(s => s.Key == name); }
+		public static void LoadLevel(string name) { Engine.pendingLevel = Engine.SceneIndex(name); }
 		public static void LoadLevel(int index) { Engine.pendingLevel = index; }
 	}
 

@@ -93,7 +93,8 @@ namespace UnityEngine
 			{
 				float near = 0f, far = float.MaxValue;
 				float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z };
-				float[] lo = { box.Min.x, box.Min.y, box.Min.z }, hi = { box.Max.x, box.Max.y, box.Max.z };
+				Vector3 min = box.Min, max = box.Max;
+				float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
 				bool inside = true;
 				for (int i = 0; i < 3 && near <= far; i++)
 				{
@@ -129,16 +130,18 @@ namespace UnityEngine
 			return boxes;
 		}
 
-		static float Overlap(BoxCollider a, BoxCollider b, int axis)
+		/// <summary>How far the two boxes overlap on each axis; negative where they are apart.</summary>
+		static Vector3 Overlap(BoxCollider a, BoxCollider b)
 		{
-			float[] aMin = { a.Min.x, a.Min.y, a.Min.z }, aMax = { a.Max.x, a.Max.y, a.Max.z };
-			float[] bMin = { b.Min.x, b.Min.y, b.Min.z }, bMax = { b.Max.x, b.Max.y, b.Max.z };
-			return Math.Min(aMax[axis], bMax[axis]) - Math.Max(aMin[axis], bMin[axis]);
+			Vector3 aMin = a.Min, aMax = a.Max, bMin = b.Min, bMax = b.Max;
+			return new Vector3(Math.Min(aMax.x, bMax.x) - Math.Max(aMin.x, bMin.x),
+				Math.Min(aMax.y, bMax.y) - Math.Max(aMin.y, bMin.y),
+				Math.Min(aMax.z, bMax.z) - Math.Max(aMin.z, bMin.z));
 		}
 
-		static bool Touching(BoxCollider a, BoxCollider b, float skin)
+		static bool Touching(Vector3 overlap, float skin)
 		{
-			return Overlap(a, b, 0) > -skin && Overlap(a, b, 1) > -skin && Overlap(a, b, 2) > -skin;
+			return overlap.x > -skin && overlap.y > -skin && overlap.z > -skin;
 		}
 
 		internal static void Step(float dt)
@@ -154,11 +157,13 @@ namespace UnityEngine
 					body.Integrate(dt);
 				foreach (BoxCollider other in boxes)
 				{
-					if (other.gameObject == box.gameObject || other.isTrigger || !Touching(box, other, 0f))
+					if (other.gameObject == box.gameObject || other.isTrigger)
 						continue;
-					float ox = Overlap(box, other, 0), oy = Overlap(box, other, 1);
-					int axis = ox < oy ? 0 : 1;
-					float push = Math.Min(ox, oy);
+					Vector3 overlap = Overlap(box, other);
+					if (!Touching(overlap, 0f))
+						continue;
+					int axis = overlap.x < overlap.y ? 0 : 1;
+					float push = Math.Min(overlap.x, overlap.y);
 					Vector3 away = box.Min + box.Max - other.Min - other.Max;
 					Vector3 v = body.velocity;
 					if (axis == 0)
@@ -181,7 +186,7 @@ namespace UnityEngine
 			HashSet<Tuple<BoxCollider, BoxCollider>> now = new HashSet<Tuple<BoxCollider, BoxCollider>>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
-					if (boxes[i].gameObject != boxes[j].gameObject && Touching(boxes[i], boxes[j], contactSkin))
+					if (boxes[i].gameObject != boxes[j].gameObject && Touching(Overlap(boxes[i], boxes[j]), contactSkin))
 						now.Add(Tuple.Create(boxes[i], boxes[j]));
 			foreach (Tuple<BoxCollider, BoxCollider> pair in now)
 			{
