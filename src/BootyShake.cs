@@ -19,7 +19,7 @@ public class BootyShake : MonoBehaviour
 			// X is set absolutely, swinging 0 to 0.5 from world origin, not around the object's
 			// own position.
 			base.transform.position = new Vector3(Mathf.PingPong(Time.time * 7f, 0.5f), base.transform.position.y, base.transform.position.z);
-			base.transform.localRotation = Quaternion.Euler(new Vector3(base.transform.localRotation.z, base.transform.localRotation.y, Mathf.PingPong(Time.time * 10f, 1f)));
+			base.transform.localRotation = Quaternion.Euler(new Vector3(base.transform.localEulerAngles.x, base.transform.localEulerAngles.y, Mathf.PingPong(Time.time * 10f, 1f)));
 		}
 	}
 }

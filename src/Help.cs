@@ -230,7 +230,7 @@ public class Help : MonoBehaviour {
 		
 		void DrawHelpMenu_1_6()
 		{
-		GUI.skin = skin_1_3;
+		GUI.skin = skin_1_6;
 		GUI.matrix = Matrix4x4.TRS(firstVect3_1_6, Quaternion.identity, secondVect3_1_6);
 		
 		GUI.DrawTexture(HelpBG_Tint_Rect_1_6, HelpBG_Tint_1_6);
@@ -250,7 +250,7 @@ public class Help : MonoBehaviour {
 		
 		void DrawHelpMenu_1_5()
 		{
-		GUI.skin = skin_1_3;
+		GUI.skin = skin_1_5;
 		GUI.matrix = Matrix4x4.TRS(firstVect3_1_5, Quaternion.identity, secondVect3_1_5);
 		
 		GUI.DrawTexture(HelpBG_Tint_Rect_1_5, HelpBG_Tint_1_5);

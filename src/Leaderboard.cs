@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Text.RegularExpressions;
+using System.Linq;
 
 public class Leaderboard : MonoBehaviour {
 	private string MyRank;
@@ -169,8 +170,8 @@ public class Leaderboard : MonoBehaviour {
 	{
 		//Connect to server and retrieve data
 		WWW webRequest = new WWW("http://games.example/highScore/getScore.php");
-		// The fetching flag is set only after this first request has finished, so the waiting
-		// message does not show while the top-five request is in flight.
+		// The waiting message shows while the top-five request is in flight.
+		ShowFetchingData = true;
 		yield return webRequest;
 		str = string.Empty;
 		str += "\n fetching...";
@@ -187,10 +188,9 @@ public class Leaderboard : MonoBehaviour {
 		else
 		{
 			// The reply is split on "</next>" and read as alternating name/score fields: index 0
-			// is name 1, index 1 is score 1, up to index 9 as score 5. A reply with fewer than ten
-			// fields throws on the first missing index and ends the coroutine with the fetching
-			// message still showing.
-			string[] received_data = Regex.Split (webRequest.text, "</next>");
+			// is name 1, index 1 is score 1, up to index 9 as score 5. Empty fields are added at the
+			// end, so a reply with fewer than five names leaves the rest of the table empty.
+			string[] received_data = Regex.Split (webRequest.text, "</next>").Concat (Enumerable.Repeat (string.Empty, 10)).ToArray ();
 			Name_1 = received_data [0];
 			Name_2 = received_data [2];
 			Name_3 = received_data [4];
@@ -235,10 +235,9 @@ public class Leaderboard : MonoBehaviour {
 				}
 				else
 				{
-					// Unlike the other error paths, this one leaves ShowFetchingData set, so both
-					// messages are drawn into the same MessageRect.
 					str += "\n Error please try again";
 					ShowError = true;
+					ShowFetchingData = false;
 				}
 			}
 		}
@@ -308,9 +307,8 @@ public class Leaderboard : MonoBehaviour {
 			{
 				MenuUI.ShowLeaderboards = false;
 				MenuUI.ButtonsEnabled = true;
-				// Only this layout clears the message flags on close. In the other three layouts,
-				// an error or fetching message stays set and shows again the next time the panel
-				// opens.
+				// The message flags are cleared on close, so an old message does not show again
+				// the next time the panel opens.
 				ShowError = false;
 				ShowFetchingData = false;
 			}
@@ -343,6 +341,8 @@ public class Leaderboard : MonoBehaviour {
 			{
 				MenuUI.ShowLeaderboards = false;
 				MenuUI.ButtonsEnabled = true;
+				ShowError = false;
+				ShowFetchingData = false;
 			}
 			GUI.Label (RankFieldRect_1_3, MyRank, RankStyle);
 			GUI.Label (Name_1_Rect_1_3, Name_1, TextStyle);
@@ -373,6 +373,8 @@ public class Leaderboard : MonoBehaviour {
 			{
 				MenuUI.ShowLeaderboards = false;
 				MenuUI.ButtonsEnabled = true;
+				ShowError = false;
+				ShowFetchingData = false;
 			}
 			GUI.Label (RankFieldRect_1_6, MyRank, RankStyle);
 			GUI.Label (Name_1_Rect_1_6, Name_1, TextStyle);
@@ -403,6 +405,8 @@ public class Leaderboard : MonoBehaviour {
 			{
 				MenuUI.ShowLeaderboards = false;
 				MenuUI.ButtonsEnabled = true;
+				ShowError = false;
+				ShowFetchingData = false;
 			}
 			GUI.Label (RankFieldRect_1_5, MyRank, RankStyle);
 			GUI.Label (Name_1_Rect_1_5, Name_1, TextStyle);

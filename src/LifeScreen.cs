@@ -357,9 +357,10 @@ public class LifeScreen : MonoBehaviour {
 			if(ShowNoMoney == true){
 				//display the no money message then wait 2 seconds or the user clicks the screen
 				GUI.DrawTexture(NoMoneyRect_1_7,NoMoney_1_7);
-				// Time.deltaTime is subtracted on each pass through this block while the notice is
-				// shown.
-				timer -= Time.deltaTime;
+				// OnGUI runs once for each GUI event, so Time.deltaTime is subtracted in the repaint
+				// event alone while the notice is shown.
+				if (Event.current.type == EventType.Repaint)
+					timer -= Time.deltaTime;
 				// The notice closes when the timer runs out or when a press happened this frame.
 				// The timer is reset either way.
 				if(timer < 0f || CloseMadi == true){
@@ -485,7 +486,8 @@ public class LifeScreen : MonoBehaviour {
 				//display the no money message then wait 2 seconds or the user clicks the screen
 				GUI.DrawTexture(NoMoneyRect_1_3,NoMoney_1_3);
 				// The two-second countdown for the notice, the same as in the other layouts.
-				timer -= Time.deltaTime;
+				if (Event.current.type == EventType.Repaint)
+					timer -= Time.deltaTime;
 				if(timer < 0f || CloseMadi == true){
 					ShowNoMoney = false;
 					timer = 2f;
@@ -608,7 +610,8 @@ public class LifeScreen : MonoBehaviour {
 			if(ShowNoMoney == true){
 				//display the no money message then wait 2 seconds or the user clicks the screen
 				GUI.DrawTexture(NoMoneyRect_1_6,NoMoney_1_6);
-				timer -= Time.deltaTime;
+				if (Event.current.type == EventType.Repaint)
+					timer -= Time.deltaTime;
 				if(timer < 0f || CloseMadi == true){
 					ShowNoMoney = false;
 					timer = 2f;
@@ -731,7 +734,8 @@ public class LifeScreen : MonoBehaviour {
 			if(ShowNoMoney == true){
 				//display the no money message then wait 2 seconds or the user clicks the screen
 				GUI.DrawTexture(NoMoneyRect_1_5,NoMoney_1_5);
-				timer -= Time.deltaTime;
+				if (Event.current.type == EventType.Repaint)
+					timer -= Time.deltaTime;
 				if(timer < 0f || CloseMadi == true){
 					ShowNoMoney = false;
 					timer = 2f;

@@ -251,6 +251,8 @@ public class MenuUI : MonoBehaviour
 				GameIsLoading = true;				
 				GameStart = true;				
 				Application.LoadLevel("InGame");		
+				// A new run starts from 0, as Restart's does; only a revive carries a score.
+				PlayerPrefs.SetInt("GetScore", 0);
 				PlayerControl.ShowGameOver = false;
 			}	
 			if(GameIsLoading)
@@ -333,6 +335,7 @@ public class MenuUI : MonoBehaviour
 				GameIsLoading = true;
 				GameStart = true;				
 				Application.LoadLevel("InGame");		
+				PlayerPrefs.SetInt("GetScore", 0);
 				PlayerControl.ShowGameOver = false;			
 			}		
 			if(GameIsLoading)
@@ -415,6 +418,7 @@ public class MenuUI : MonoBehaviour
 				GameIsLoading = true;
 				GameStart = true;				
 				Application.LoadLevel("InGame");		
+				PlayerPrefs.SetInt("GetScore", 0);
 				PlayerControl.ShowGameOver = false;		
 			}	
 			if(GUI.Button(AboutRect_1_6,string.Empty,"About"))
@@ -497,6 +501,7 @@ public class MenuUI : MonoBehaviour
 				GameIsLoading = true;
 				GameStart = true;				
 				Application.LoadLevel("InGame");	
+				PlayerPrefs.SetInt("GetScore", 0);
 				PlayerControl.ShowGameOver = false;			
 			}	
 			if(GameIsLoading)

@@ -118,9 +118,9 @@ public class PlayerControl : MonoBehaviour
 		CloseMadi = false;
 		chummaWait = 1f;
 		GameIsLoading = false;
-		// Score carried in from a revive reload. It defaults to 10 on the first read; Restart
-		// writes 0 and revive writes the current score before reloading.
-		getScorePlease = PlayerPrefs.GetInt ("GetScore", 10);
+		// Score carried in from a revive reload. Tap to Play and Restart write 0 and revive writes
+		// the current score before reloading; with nothing saved it is 0.
+		getScorePlease = PlayerPrefs.GetInt ("GetScore", 0);
 		TrailObject.SetActive(false);
 		speed = 0f;
 		AdMobAndroid.hideBanner (false);
@@ -434,7 +434,7 @@ public class PlayerControl : MonoBehaviour
 			anim.enabled = false;
 
 
-		if (hitObstacle == false || hitBhoot == false)
+		if (hitObstacle == false && hitBhoot == false)
 		{
 			// Holding the button sets jump on every frame, so the upward impulse repeats for as
 			// long as the button is held.
@@ -504,14 +504,16 @@ public class PlayerControl : MonoBehaviour
 		if (DoTransformation == true)
 		{
 			// Powered scoring is 15 points per second on top of the carried score. For example,
-			// carry 10 and timeCalc 4 give 70. That value is kept in newCurrScore.
+			// carry 10 and timeCalc 4 give 70. What that is above the normal score is kept in
+			// newCurrScore.
 			currScore = Mathf.RoundToInt(getScorePlease + (timeCalc * 15f));
-			newCurrScore = currScore;
+			newCurrScore = currScore - Mathf.RoundToInt(getScorePlease + (timeCalc * 5f));
 		}
 
 		else if (DoTransformation == false)
 		{
-			// Normal scoring is 5 per second on the carried score, plus the last powered score.
+			// Normal scoring is 5 per second on the carried score, plus what the last powered run
+			// earned above it, so the score goes on from where the powered form left it.
 			currScore = Mathf.RoundToInt(getScorePlease + (timeCalc * 5f)) + newCurrScore;
 		}
 
@@ -554,7 +556,7 @@ public class PlayerControl : MonoBehaviour
 
 	void GameLogic()
 	{
-		if (hitObstacle == false || hitBhoot == false)
+		if (hitObstacle == false && hitBhoot == false)
 		{
 			// ForceMode.Force is applied each physics step, so the run speed builds up against the
 			// drag.
@@ -817,7 +819,7 @@ public class PlayerControl : MonoBehaviour
 
 		// The revive bar starts 336 wide and shrinks by progressSpeed per second. When it reaches
 		// 0 the game-over screen shows. OnGUI can run more than once a frame, once for each GUI
-		// event, so the shrink happens per event; a progressSpeed of 112 lasts about 3 s or less.
+		// event, so the bar shrinks in the repaint event alone; a progressSpeed of 112 lasts 3 s.
 		if (ShowSaveMe == true)
 		{
 			GUI.matrix = Matrix4x4.TRS(firstVect3_1_7, Quaternion.identity, secondVect3_1_7);
@@ -830,7 +832,8 @@ public class PlayerControl : MonoBehaviour
 			GUI.DrawTexture(new Rect(800, 300, 510, 137), SaveMeBarBG);
 			GUI.DrawTexture(new Rect(950, 335, progress, 68), SaveMeBarFG); 
 		
-			progress -= Time.deltaTime * progressSpeed;
+			if (Event.current.type == EventType.Repaint)
+				progress -= Time.deltaTime * progressSpeed;
 			// The gift form hides the game-over screen until it is sent.
 			if (progress <= 0f && !ShowForm)
 			{
@@ -883,9 +886,10 @@ public class PlayerControl : MonoBehaviour
 		if (ShowNoMoney == true)
 		{
 			GUI.DrawTexture(NoMoneyRect_1_7, NoMoney_1_7);
-			// The same multiple-calls-per-frame rule applies here. The panel closes after 2 s of
-			// accumulated event time, or on a tap.
-			timer -= Time.deltaTime;
+			// The same multiple-calls-per-frame rule applies here. The panel closes after 2 s, or on
+			// a tap.
+			if (Event.current.type == EventType.Repaint)
+				timer -= Time.deltaTime;
 			if (timer < 0f || CloseMadi == true)
 			{
 				ShowNoMoney = false;
@@ -997,7 +1001,8 @@ public class PlayerControl : MonoBehaviour
 		if (ShowNoMoney == true)
 		{
 			GUI.DrawTexture(NoMoneyRect_1_3, NoMoney_1_3);
-			timer -= Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				timer -= Time.deltaTime;
 			if (timer < 0f || CloseMadi == true)
 			{
 				ShowNoMoney = false;
@@ -1098,7 +1103,8 @@ public class PlayerControl : MonoBehaviour
 		if (ShowNoMoney == true)
 		{
 			GUI.DrawTexture(NoMoneyRect_1_6, NoMoney_1_6);
-			timer -= Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				timer -= Time.deltaTime;
 			if (timer < 0f || CloseMadi == true)
 			{
 				ShowNoMoney = false;
@@ -1202,7 +1208,8 @@ public class PlayerControl : MonoBehaviour
 		if (ShowNoMoney == true)
 		{
 			GUI.DrawTexture(NoMoneyRect_1_5, NoMoney_1_5);
-			timer -= Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				timer -= Time.deltaTime;
 			if (timer < 0f || CloseMadi == true)
 			{
 				ShowNoMoney = false;

@@ -61,6 +61,15 @@ public class OnlineTests
 			Assert.DoesNotContain("\"Bob\"", screen);
 			Assert.Contains("button TapToPlay [701,701 455x131]\n", screen);
 		}
+		// A list shorter than five leaves the rest of the table empty.
+		using (Server server = new Server("Ann\t111\t500\nBob\t222\t900\n"))
+		using (Game game = new Game("Phone=111\n"))
+		{
+			string screen = game.AtMenu().Run("press Leaderboards", "wait 0.5", "show");
+			Assert.Contains("label \"500\" [1051,414", screen);
+			Assert.Contains("label \"2\" [801,931", screen);
+			Assert.DoesNotContain("FETCHING", screen);
+		}
 	}
 
 	[Theory]

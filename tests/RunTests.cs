@@ -19,11 +19,11 @@ public class RunTests
 		using (Game game = new Game("Score=500\nCoins=40\nLifeCount=4\n"))
 		{
 			string screen = game.InRun().Show();
-			Assert.Equal("10 / 500", Score(screen));
+			Assert.Equal("0 / 500", Score(screen));
 			Assert.Contains("label \"40\" [101,81", screen);
 			Assert.Contains("label \"4\" [101,151", screen);
 			float start = Hero.x;
-			Assert.Equal("20 / 500", Score(game.Run("wait 2", "show")));
+			Assert.Equal("10 / 500", Score(game.Run("wait 2", "show")));
 			Assert.InRange(Hero.x - start, 3f, 8f);
 		}
 	}
@@ -73,6 +73,9 @@ public class RunTests
 			Assert.Equal(camera, Camera.main.transform.position.x);
 			Assert.Contains("texture SaveMeBarFG [951,336 " + (bar - 112) + "x68]", run);
 			Assert.DoesNotContain("button Restart", run);
+			// A press after the hit is no jump.
+			game.Run("hold 960 300 0.3");
+			Assert.Equal(-1.83f, Hero.y, 2);
 			Assert.Contains("button Restart", game.Run("wait 2", "show"));
 		}
 	}
@@ -92,11 +95,14 @@ public class RunTests
 			Assert.DoesNotContain("object Hero", run);
 			Assert.DoesNotContain("object Ghost", run);
 			Assert.True(Player.hitBhoot);
+			float x = Hero.x;
 			string before = game.Show(), after = game.Run("wait 0.1", "show");
 			Assert.Equal(Regex.Match(before, "object Chasing ghost \\(([-0-9.]+),").Value, Regex.Match(after, "object Chasing ghost \\(([-0-9.]+),").Value);
 			// The shaker swings the background between 0 and 0.5 from the world origin.
 			Assert.NotEqual(Regex.Match(before, "object Background \\(([-0-9.]+),").Value, Regex.Match(after, "object Background \\(([-0-9.]+),").Value);
 			Assert.InRange(float.Parse(Regex.Match(after, "object Background \\(([-0-9.]+),").Groups[1].Value), 0f, 0.5f);
+			// Nothing pushes the hero on after the hit.
+			Assert.InRange(Hero.x - x, 0f, 0.05f);
 		}
 	}
 
@@ -115,6 +121,9 @@ public class RunTests
 			Assert.Equal((int.Parse(carried) + 5) + " / 0", Score(run));
 			Assert.Contains("label \"1\" [101,151", run);
 			Assert.InRange(Hero.x, 1f, 3f);
+			// A new run from the menu carries nothing.
+			run = game.Run("press Pause", "wait 0.1", "press Menu", "wait 0.1", "press TapToPlay", "wait 0.1", "show");
+			Assert.Equal("0 / 0", Score(run));
 		}
 	}
 
@@ -194,12 +203,14 @@ public class RunTests
 			Assert.Contains("sprite unicornSprite", run);
 			Assert.Contains("object Nyan", run);
 			string[] scores = Regex.Matches(run, "label \"([0-9]+) / 0\" \\[101,11 ").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-			Assert.Equal(new[] { "15", "34" }, scores);
-			// The powered score runs 15 a second on the whole run time: 10 + 1.6 s x 15.
+			Assert.Equal(new[] { "5", "24" }, scores);
+			// The powered score runs 15 a second on the whole run time: 1.6 s x 15.
 			run = game.Run("wait 0.3", "show");
-			Assert.Equal("39 / 0", Score(run));
+			Assert.Equal("29 / 0", Score(run));
 			Assert.Contains("offset (" + (Time.time * 0.35f).ToString("0.00"), run);
 			Assert.InRange(GameObject.FindGameObjectWithTag("Player").rigidbody.velocity.x, 8f, 30f);
+			// Once the meter is full the hero is back in its own form and the score goes on 5 a second.
+			Assert.Equal("34 / 0", Score(game.Run("wait 0.7", "show")));
 		}
 	}
 

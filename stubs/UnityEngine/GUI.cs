@@ -9,6 +9,15 @@ namespace UnityEngine
 	public enum TextClipping { Overflow, Clip }
 	public enum TextAnchor { MiddleCenter }
 	public enum FontStyle { Normal }
+	public enum EventType { Repaint }
+
+	/// <summary>The GUI event being handled. The stand-in runs one GUI pass a frame, which both takes
+	/// input and draws, so that pass is the repaint.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
 
 	public class GUIStyleState
 	{

@@ -118,6 +118,7 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
 		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 		Transform parentTransform;
 
 		public Transform parent
