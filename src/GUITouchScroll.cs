@@ -104,8 +104,8 @@ public class GUITouchScroll : MonoBehaviour
 				{
 					this.scrollVelocity = -this.scrollVelocity;
 				}
-				float num = Mathf.Lerp(this.scrollVelocity, 0f, t);
-				this.scrollPosition.y = this.scrollPosition.y + num * Time.deltaTime;
+				float glideVelocity = Mathf.Lerp(this.scrollVelocity, 0f, t);
+				this.scrollPosition.y = this.scrollPosition.y + glideVelocity * Time.deltaTime;
 				// Once the ease-out finishes the glide stops until the next flick.
 				if (t >= 1f)
 				{
@@ -117,8 +117,8 @@ public class GUITouchScroll : MonoBehaviour
 		{
 			// Only the first touch is read.
 			Touch touch = Input.touches[0];
-			bool flag = this.IsTouchInsideList(touch.position);
-			if (touch.phase == TouchPhase.Began && flag)
+			bool insideList = this.IsTouchInsideList(touch.position);
+			if (touch.phase == TouchPhase.Began && insideList)
 			{
 				this.selected = this.TouchToRowIndex(touch.position);
 				this.scrollVelocity = 0f;
@@ -127,13 +127,13 @@ public class GUITouchScroll : MonoBehaviour
 			{
 				// A cancelled touch or a finger outside the list drops the selection without
 				// scrolling.
-				if (touch.phase == TouchPhase.Canceled || !flag)
+				if (touch.phase == TouchPhase.Canceled || !insideList)
 				{
 					this.selected = -1;
 				}
 				else
 				{
-					if (touch.phase == TouchPhase.Moved && flag)
+					if (touch.phase == TouchPhase.Moved && insideList)
 					{
 						this.selected = -1;
 						// Drag scrolls at ten times the finger movement per frame.
@@ -143,7 +143,7 @@ public class GUITouchScroll : MonoBehaviour
 					{
 						if (touch.phase == TouchPhase.Ended)
 						{
-							if (this.selected > -1 && flag)
+							if (this.selected > -1 && insideList)
 							{
 								Debug.Log("Player selected row " + this.selected);
 							}
@@ -289,13 +289,13 @@ public class GUITouchScroll : MonoBehaviour
 	/// </summary>
 	private int TouchToRowIndex(Vector2 touchPos)
 	{
-		float num = (float)Screen.height - touchPos.y;
-		num += this.scrollPosition.y;
-		num -= this.windowMargin.y;
-		num -= this.listMargin.y;
-		int num2 = (int)(num / this.rowSize.y);
+		float y = (float)Screen.height - touchPos.y;
+		y += this.scrollPosition.y;
+		y -= this.windowMargin.y;
+		y -= this.listMargin.y;
+		int row = (int)(y / this.rowSize.y);
 		// Capped at numRows.
-		return Mathf.Min(num2, this.numRows);
+		return Mathf.Min(row, this.numRows);
 	}
 	private bool IsTouchInsideList(Vector2 touchPos)
 	{
