@@ -78,8 +78,8 @@ public class GUITouchScroll : MonoBehaviour
 		this.secondVect3_1_5 = new Vector3(Screen.width / 960f, Screen.height / 640f, 1f);
 		this.tintRect_1_5 = new Rect(-2f, -2f, 960f, 640f);
 		this.CloseRect_1_5 = new Rect(690f, 55f, 75f, 75f);
-		this.screenWidth = (float)Screen.width;
-		this.screenHeight = (float)Screen.height;
+		this.screenWidth = Screen.width;
+		this.screenHeight = Screen.height;
 		// Static, so the last instance to start sets the ratio every instance uses; it is read
 		// only here, not recomputed on rotation or resize.
 		GUITouchScroll.SetRatio = this.screenWidth / this.screenHeight;
@@ -100,7 +100,7 @@ public class GUITouchScroll : MonoBehaviour
 				float t = (Time.time - this.timeTouchPhaseEnded) / this.inertiaDuration;
 				// At either end of the list the velocity flips sign, so the glide bounces back
 				// instead of running past the edge.
-				if (this.scrollPosition.y <= 0f || this.scrollPosition.y >= (float)this.numRows * this.rowSize.y - this.listSize.y)
+				if (this.scrollPosition.y <= 0f || this.scrollPosition.y >= this.numRows * this.rowSize.y - this.listSize.y)
 				{
 					this.scrollVelocity = -this.scrollVelocity;
 				}
@@ -154,7 +154,7 @@ public class GUITouchScroll : MonoBehaviour
 								if (Mathf.Abs(touch.deltaPosition.y) >= 10f)
 								{
 									// Velocity in pixels per second, truncated to a whole number.
-									this.scrollVelocity = (float)((int)(touch.deltaPosition.y / touch.deltaTime));
+									this.scrollVelocity = (int)(touch.deltaPosition.y / touch.deltaTime);
 								}
 								this.timeTouchPhaseEnded = Time.time;
 							}
@@ -206,10 +206,10 @@ public class GUITouchScroll : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(this.firstVect3_1_7, Quaternion.identity, this.secondVect3_1_7);
 		GUI.DrawTexture(this.tintRect_1_7, this.tint_1_7);
 		// windowRect and listSize feed the touch hit test and bounce limits, not the drawing.
-		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, (float)Screen.width - 2f * this.windowMargin.x, (float)Screen.height - 2f * this.windowMargin.y);
+		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
 		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, (float)this.numRows * this.rowSize.y);
+		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		// The view and content rects are fixed per layout and set the real scroll range.
 		this.scrollPosition = GUI.BeginScrollView(new Rect(583f, 172f, 670f, 805f), this.scrollPosition, new Rect(0f, 80f, 200f, 2291f), false, false);
 		GUI.DrawTexture(new Rect(117f, 100f, 431f, 1781f), this.credits_1_7);
@@ -228,10 +228,10 @@ public class GUITouchScroll : MonoBehaviour
 		GUI.depth = -2;
 		GUI.matrix = Matrix4x4.TRS(this.firstVect3_1_3, Quaternion.identity, this.secondVect3_1_3);
 		GUI.DrawTexture(this.tintRect_1_3, this.tint_1_3);
-		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, (float)Screen.width - 2f * this.windowMargin.x, (float)Screen.height - 2f * this.windowMargin.y);
+		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
 		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, (float)this.numRows * this.rowSize.y);
+		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		this.scrollPosition = GUI.BeginScrollView(new Rect(700f, 272f, 938f, 1144f), this.scrollPosition, new Rect(0f, 80f, 200f, 2800f), false, false);
 		GUI.DrawTexture(new Rect(147f, 200f, 610f, 2560f), this.credits_1_3);
 		GUI.EndScrollView();
@@ -248,10 +248,10 @@ public class GUITouchScroll : MonoBehaviour
 		GUI.depth = -2;
 		GUI.matrix = Matrix4x4.TRS(this.firstVect3_1_6, Quaternion.identity, this.secondVect3_1_6);
 		GUI.DrawTexture(this.tintRect_1_6, this.tint_1_6);
-		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, (float)Screen.width - 2f * this.windowMargin.x, (float)Screen.height - 2f * this.windowMargin.y);
+		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
 		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, (float)this.numRows * this.rowSize.y);
+		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		this.scrollPosition = GUI.BeginScrollView(new Rect(375f, 135f, 471f, 574f), this.scrollPosition, new Rect(0f, 80f, 304f, 1616f), false, false);
 		GUI.DrawTexture(new Rect(90f, 100f, 304f, 1616f), this.credits_1_6);
 		GUI.EndScrollView();
@@ -268,10 +268,10 @@ public class GUITouchScroll : MonoBehaviour
 		GUI.depth = -2;
 		GUI.matrix = Matrix4x4.TRS(this.firstVect3_1_5, Quaternion.identity, this.secondVect3_1_5);
 		GUI.DrawTexture(this.tintRect_1_5, this.tint_1_5);
-		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, (float)Screen.width - 2f * this.windowMargin.x, (float)Screen.height - 2f * this.windowMargin.y);
+		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
 		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, (float)this.numRows * this.rowSize.y);
+		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		this.scrollPosition = GUI.BeginScrollView(new Rect(320f, 120f, 412f, 482f), this.scrollPosition, new Rect(0f, 100f, 263f, 1398f), false, false);
 		GUI.DrawTexture(new Rect(90f, 100f, 247f, 1024f), this.credits_1_5);
 		GUI.EndScrollView();
@@ -289,7 +289,7 @@ public class GUITouchScroll : MonoBehaviour
 	/// </summary>
 	private int TouchToRowIndex(Vector2 touchPos)
 	{
-		float y = (float)Screen.height - touchPos.y;
+		float y = Screen.height - touchPos.y;
 		y += this.scrollPosition.y;
 		y -= this.windowMargin.y;
 		y -= this.listMargin.y;
@@ -300,7 +300,7 @@ public class GUITouchScroll : MonoBehaviour
 	private bool IsTouchInsideList(Vector2 touchPos)
 	{
 		// Same bottom-to-top flip as in TouchToRowIndex.
-		Vector2 position = new Vector2(touchPos.x, (float)Screen.height - touchPos.y);
+		Vector2 position = new Vector2(touchPos.x, Screen.height - touchPos.y);
 		Rect rect = new Rect(this.listMargin.x + this.windowRect.x, this.listMargin.y + this.windowRect.y, this.listSize.x, this.listSize.y);
 		return rect.Contains(position);
 	}

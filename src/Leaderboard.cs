@@ -79,7 +79,7 @@ public class Leaderboard : MonoBehaviour {
 		screenHeight = Screen.height;
 		// Read once in Start, so resizing or rotating later keeps the layout and scale chosen
 		// here. It is static, so the last instance to start sets it for every instance.
-		ScreenRatio = (float)screenWidth / screenHeight;
+		ScreenRatio = screenWidth / screenHeight;
 		Debug.Log ("screen ratio = " + ScreenRatio);
 		RankStyle = new GUIStyle ();
 		RankStyle.font = TextFont;

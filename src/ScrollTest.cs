@@ -12,7 +12,7 @@ public class ScrollTest : MonoBehaviour {
 	void Start () {
 		firstVect3_1_7=new Vector3(1f,1f,1f);
 		// Scales GUI from a 1920x1080 layout; on 960x540 the factor is 0.5, so x 600 draws at 300.
-		secondVect3_1_7 = new Vector3(Screen.width / (float)1920, Screen.height / (float)1080, 1f);//important line for orientation change
+		secondVect3_1_7 = new Vector3(Screen.width / 1920f, Screen.height / 1080f, 1f);//important line for orientation change
 	}
 	
 	// Update is called once per frame
