@@ -208,8 +208,6 @@ public class GUITouchScroll : MonoBehaviour
 		// windowRect and listSize feed the touch hit test and bounce limits, not the drawing.
 		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
-		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		// The view and content rects are fixed per layout and set the real scroll range.
 		this.scrollPosition = GUI.BeginScrollView(new Rect(583f, 172f, 670f, 805f), this.scrollPosition, new Rect(0f, 80f, 200f, 2291f), false, false);
 		GUI.DrawTexture(new Rect(117f, 100f, 431f, 1781f), this.credits_1_7);
@@ -230,8 +228,6 @@ public class GUITouchScroll : MonoBehaviour
 		GUI.DrawTexture(this.tintRect_1_3, this.tint_1_3);
 		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
-		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		this.scrollPosition = GUI.BeginScrollView(new Rect(700f, 272f, 938f, 1144f), this.scrollPosition, new Rect(0f, 80f, 200f, 2800f), false, false);
 		GUI.DrawTexture(new Rect(147f, 200f, 610f, 2560f), this.credits_1_3);
 		GUI.EndScrollView();
@@ -250,8 +246,6 @@ public class GUITouchScroll : MonoBehaviour
 		GUI.DrawTexture(this.tintRect_1_6, this.tint_1_6);
 		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
-		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		this.scrollPosition = GUI.BeginScrollView(new Rect(375f, 135f, 471f, 574f), this.scrollPosition, new Rect(0f, 80f, 304f, 1616f), false, false);
 		GUI.DrawTexture(new Rect(90f, 100f, 304f, 1616f), this.credits_1_6);
 		GUI.EndScrollView();
@@ -270,8 +264,6 @@ public class GUITouchScroll : MonoBehaviour
 		GUI.DrawTexture(this.tintRect_1_5, this.tint_1_5);
 		this.windowRect = new Rect(this.windowMargin.x, this.windowMargin.y, Screen.width - 2f * this.windowMargin.x, Screen.height - 2f * this.windowMargin.y);
 		this.listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
-		Rect rect = new Rect(this.listMargin.x, this.listMargin.y, this.listSize.x, this.listSize.y);
-		Rect viewRect = new Rect(0f, 0f, this.rowSize.x, this.numRows * this.rowSize.y);
 		this.scrollPosition = GUI.BeginScrollView(new Rect(320f, 120f, 412f, 482f), this.scrollPosition, new Rect(0f, 100f, 263f, 1398f), false, false);
 		GUI.DrawTexture(new Rect(90f, 100f, 247f, 1024f), this.credits_1_5);
 		GUI.EndScrollView();
